@@ -1,0 +1,15 @@
+using System.Windows.Forms;
+using Client.Helpers;
+using Client.Panels;
+using BridaLio.Ctrls.SkinForm;
+
+namespace Client.Helpers
+{
+    public interface IMsgMgr
+    {
+        /// <summary>
+        /// The read filter is passed as a string, not a bool.
+        /// </summary>
+        void ReLoad(string is_read);
+    }
+}
