@@ -511,6 +511,17 @@ namespace BridaLio.API
             return helper.SendGetRequestWithSign(parameters);
         }
 
+        /// <summary>
+        /// 将订单的消息标为已读
+        /// </summary>
+        public static Base<object> ChangeReadStatus(string token, string orderNo)
+        {
+            var parameters = new SortedDictionary<string, string>();
+            parameters.Add("order_no", orderNo);
+            var helper = new Helper<object>("/api/dailian/order/message_read", token);
+            return helper.SendGetRequestWithSign(parameters);
+        }
+
         public static Base<object> UploadOrderImage(string token, string orderNo, string fileName, Stream image, string content)
         {
             var parameters = new SortedDictionary<string, string>();

@@ -64,7 +64,7 @@ namespace BridaLio.BLL
             return User.nickname;
         }
 
-        public static bool IsMe(string name)
+        public static bool IsMe(this string name)
         {
             // Throws if nickname is null, because Equals is called on it before the account name
             // is checked.

@@ -119,7 +119,7 @@ namespace Client.Forms
         private void BtnCopyID_Click(object sender, EventArgs e)
         {
             UserInfo userInfo = AccountBLL.Query();
-            Clipboard.SetText(StringHelper.GetValue(userInfo.Account_name, true));
+            Clipboard.SetText(StringHelper.GetValue(userInfo.account_name, true));
             MsgBoxHelper.ShowMessage("已复制ID到剪贴板。", this);
 
         }

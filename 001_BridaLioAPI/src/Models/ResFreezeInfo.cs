@@ -1,0 +1,6 @@
+namespace BridaLio.Models
+{
+    public class ResFreezeInfo : ResList<MoneyRecord>
+    {
+    }
+}

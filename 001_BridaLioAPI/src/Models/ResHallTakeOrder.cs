@@ -1,0 +1,6 @@
+namespace BridaLio.Models
+{
+    public class ResHallTakeOrder : ResList<Order>
+    {
+    }
+}

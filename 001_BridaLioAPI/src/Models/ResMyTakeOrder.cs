@@ -1,0 +1,6 @@
+namespace BridaLio.Models
+{
+    public class ResMyTakeOrder : ResList<Order>
+    {
+    }
+}

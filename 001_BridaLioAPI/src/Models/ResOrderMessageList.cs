@@ -1,0 +1,6 @@
+namespace BridaLio.Models
+{
+    public class ResOrderMessageList : ResList<OrderMessage>
+    {
+    }
+}

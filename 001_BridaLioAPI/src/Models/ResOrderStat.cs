@@ -1,0 +1,8 @@
+using System.Collections.Generic;
+
+namespace BridaLio.Models
+{
+    public class ResOrderStat : Dictionary<string, int>
+    {
+    }
+}

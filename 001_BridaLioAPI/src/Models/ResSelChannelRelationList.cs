@@ -1,0 +1,6 @@
+namespace BridaLio.Models
+{
+    public class ResSelChannelRelationList : ResList<Relation>
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace BridaLio.Models
+{
+    public class UpdateUrl
+    {
+        public string url { get; set; }
+    }
+}
