@@ -3,7 +3,6 @@ using Client.Helpers;
 using Client.Panels;
 using BridaLio.Models;
 using BridaLio.BLL;
-using BridaLio.Ctrls.SkinForm;
 
 namespace Client.Forms
 {

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using Client.Helpers;
 using Client.Panels;
-using BridaLio.Ctrls.SkinForm;
 
 namespace Client.Helpers
 {

@@ -44,7 +44,7 @@ namespace BridaLio.Skins.Controls
             this.Button.FocusedBorderColor = Color.Empty;
             this.Button.FocusedFont = null;
             this.Button.FocusedForeColor = Color.Empty;
-            this.Button.Font = new Font("宋体", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
+            this.Button.Font = new Font("宋体", 9F, System.Drawing.FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
             this.Button.ForeColor = Color.White;
             this.Button.HoveredBackColorAngle = 0F;
             this.Button.HoveredBackColorEnd = Color.FromArgb(51, 157, 255);
@@ -70,7 +70,7 @@ namespace BridaLio.Skins.Controls
             this.AutoScaleMode = AutoScaleMode.None;
             this.BackColor = Color.Transparent;
             this.Controls.Add(this.Button);
-            this.Font = new Font("宋体", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
+            this.Font = new Font("宋体", 9F, System.Drawing.FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
             this.Margin = new Padding(0);
             this.Name = "ButtonControl";
             this.Size = new Size(60, 24);

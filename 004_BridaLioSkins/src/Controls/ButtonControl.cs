@@ -1,4 +1,5 @@
 using BridaLio.Skins.Helpers;
+using BridaLio.Tools;
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -116,6 +117,23 @@ namespace BridaLio.Skins.Controls
             set
             {
                 this.Button.ImageTextPadding = value;
+                this.Button.Invalidate();
+            }
+        }
+
+        [EditorBrowsable(EditorBrowsableState.Always)]
+        [Browsable(true)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
+        [Description("获取或设置按钮文字的字体。")]
+        public Font FontStyle
+        {
+            get
+            {
+                return this.Button.Font;
+            }
+            set
+            {
+                this.Button.Font = value;
                 this.Button.Invalidate();
             }
         }

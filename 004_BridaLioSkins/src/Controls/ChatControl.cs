@@ -350,7 +350,7 @@ namespace BridaLio.Skins.Controls
             // 插入位置。
             int index = append ? _MsgCtrls.Count : 0;
             // 有效区域计数。
-            int count = _MsgCtrls.Sum(x => x.Height);
+            int count = _MsgCtrls.Sum(x => x.Height + _Padding);
             foreach (IMessage item in messages)
             {
                 // 初始化消息提示UI。
@@ -522,8 +522,8 @@ namespace BridaLio.Skins.Controls
             tlpBottom.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
             tlpBottom.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 60F));
             tlpBottom.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 80F));
-            tlpBottom.Controls.Add(btnOther, 0, 0);
-            tlpBottom.Controls.Add(btnSend, 0, 0);
+            tlpBottom.Controls.Add(btnOther, 2, 0);
+            tlpBottom.Controls.Add(btnSend, 1, 0);
             tlpBottom.Controls.Add(txtMessage, 0, 0);
             tlpBottom.Dock = DockStyle.Fill;
             tlpBottom.Location = new Point(0, 360);

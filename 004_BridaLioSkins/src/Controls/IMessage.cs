@@ -1,5 +1,3 @@
-using CCWin.Win32;
-using CCWin.Win32.Const;
 using BridaLio.Skins.Helpers;
 using SHDocVw;
 using System;

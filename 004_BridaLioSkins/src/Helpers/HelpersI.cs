@@ -22,6 +22,15 @@ namespace BridaLio.Skins.Helpers
         public StateType State { get; set; }
     }
 
+    /// <summary>
+    /// 项的状态
+    /// </summary>
+    public enum StateType
+    {
+        Normal,
+        Selected
+    }
+
     public class ItemArg : EventArgs
     {
         /// <summary>

@@ -193,10 +193,16 @@ namespace BridaLio.Skins.Helpers
                     return null;
                 }
 
-                image = Image.FromStream(stream);
+                // Copied out so that the response is closed and its connection freed; the image
+                // keeps the copy.
+                var memory = new MemoryStream();
+                stream.CopyTo(memory);
+                response.Close();
+                image = Image.FromStream(memory);
             }
             catch (Exception e)
             {
+                (e as WebException)?.Response?.Close();
                 error = e.Message;
             }
             return image;
