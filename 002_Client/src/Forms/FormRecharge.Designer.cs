@@ -435,9 +435,6 @@ namespace Client.Forms
             this.Text = "充值";
             this.Load += new System.EventHandler(this.FormRecharge_Load);
             this.Controls.SetChildIndex(this.panel1, 0);
-            this.Controls.SetChildIndex(this.panelMiddle, 0);
-            this.Controls.SetChildIndex(this.btnMin, 0);
-            this.Controls.SetChildIndex(this.btnClose, 0);
             this.panelMiddle.ResumeLayout(false);
             this.tblRecharge.ResumeLayout(false);
             this.pnlShortcut.ResumeLayout(false);

@@ -20,6 +20,11 @@ namespace Client.Forms
     {
         public static FormRecharge Instance = null;
 
+        /// <summary>
+        /// 当前这笔充值，由各步骤面板共用
+        /// </summary>
+        public RechargeInfoAdd Recharge { get; set; }
+
         private readonly TabHelper m_TabHelper = new TabHelper();
         /// <summary>
         /// 保存传入的按钮背景图片

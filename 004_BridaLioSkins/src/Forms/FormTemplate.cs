@@ -1,6 +1,8 @@
 using BridaLio.Skins.Helpers;
 using BridaLio.Tools;
 using System;
+using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
 namespace BridaLio.Skins.Forms
@@ -37,6 +39,30 @@ namespace BridaLio.Skins.Forms
             this.Icon = Properties.Resources.logo;
             this.btnIcon.Image = this.Icon.ToBitmap();
             this.lblTitle.Text = formTitle;
+        }
+
+        private Color _CaptionBackColorBottom = Color.Empty;
+
+        /// <summary>
+        /// 标题栏背景的上部颜色，也是窗体边框的颜色
+        /// </summary>
+        public Color CaptionBackColorTop
+        {
+            get { return panelBackground.BackColor; }
+            set { panelBackground.BackColor = value; }
+        }
+
+        /// <summary>
+        /// 标题栏背景的下部颜色，标题栏由上部颜色渐变到此颜色
+        /// </summary>
+        public Color CaptionBackColorBottom
+        {
+            get { return _CaptionBackColorBottom; }
+            set
+            {
+                _CaptionBackColorBottom = value;
+                panelBackground.Invalidate();
+            }
         }
 
         public void SetTitle(string title)
@@ -80,6 +106,20 @@ namespace BridaLio.Skins.Forms
         private void SetColors()
         {
             this.panelBackground.BackColor = Constants.COLOR_BG;
+            this.panelBackground.Paint += PanelBackground_Paint;
+        }
+
+        private void PanelBackground_Paint(object sender, PaintEventArgs e)
+        {
+            if (_CaptionBackColorBottom.IsEmpty)
+            {
+                return;
+            }
+            var rect = new Rectangle(0, 0, panelBackground.Width, panelMiddle.Top);
+            using (var brush = new LinearGradientBrush(rect, CaptionBackColorTop, _CaptionBackColorBottom, LinearGradientMode.Vertical))
+            {
+                e.Graphics.FillRectangle(brush, rect);
+            }
         }
     }
 }

@@ -72,7 +72,7 @@ namespace BridaLio.Update.Models
 
         private static string EnsureWithinBase(string basePath, string combined)
         {
-            string root = Path.GetFullPath(basePath.Length == 0 ? "\\" : basePath).TrimEnd(ConfigEx.PATH_CHARS) + "\\";
+            string root = Path.GetFullPath((basePath.Length == 0 ? "\\" : basePath).TrimEnd(ConfigEx.PATH_CHARS) + "\\");
             string full = Path.GetFullPath(combined);
             if (!full.StartsWith(root, StringComparison.OrdinalIgnoreCase))
             {
