@@ -1,3 +1,4 @@
+using BridaLio.Ctrls;
 using BridaLio.Skins.Controls;
 using BridaLio.Skins.Helpers;
 using System;
@@ -9,7 +10,8 @@ namespace SkinsExample
 {
     /// <summary>
     /// A pipe server and client in one process exchange an int, a double and a string; then a
-    /// window shows a ButtonControl with a tip (hover it; click it to close).
+    /// window shows a ButtonControl with a tip (hover it; click it to close) and a SendSMSVerifyButton
+    /// (click it to start its countdown).
     /// </summary>
     internal static class Program
     {
@@ -38,11 +40,14 @@ namespace SkinsExample
             client.Close();
             server.Close();
 
-            var form = new Form { Text = "SkinsExample", Width = 240, Height = 120 };
+            var form = new Form { Text = "SkinsExample", Width = 360, Height = 120 };
             var button = new ButtonControl { Text = "确定", Left = 80, Top = 30 };
             button.Click += (s, e) => form.Close();
             TipHelper.ShowTips(button, "点击关闭窗口");
             form.Controls.Add(button);
+            var sms = new SendSMSVerifyButton { Text = "发送短信验证码", Left = 170, Top = 30, Width = 130 };
+            sms.Click += (s, e) => sms.SendSMSDone();
+            form.Controls.Add(sms);
             Application.Run(form);
         }
     }

@@ -85,6 +85,7 @@ namespace Client.Panels
             //
             this.rdoAlipay.Size = new Size(80, 24);
             this.rdoAlipay.Checked = true;
+            this.rdoAlipay.ForeColor = Color.FromArgb(86, 97, 132);
             this.rdoAlipay.Location = new Point(280, 110);
             this.rdoAlipay.Name = "rdoAlipay";
             this.rdoAlipay.Text = "支付宝";
@@ -92,6 +93,7 @@ namespace Client.Panels
             // rdoWechat
             //
             this.rdoWechat.Size = new Size(80, 24);
+            this.rdoWechat.ForeColor = Color.FromArgb(86, 97, 132);
             this.rdoWechat.Location = new Point(370, 110);
             this.rdoWechat.Name = "rdoWechat";
             this.rdoWechat.Text = "微信";
