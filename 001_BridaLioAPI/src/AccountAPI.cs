@@ -41,7 +41,7 @@ namespace BridaLio.API
             parameters.Add("mac_addr", macAddr);
             parameters.Add("pwd_type", "plain");
             var helper = new Helper<ResLogin>("/api/dailian/account/login", string.Empty);
-            return helper.SendGetRequestWithSign(parameters);
+            return helper.SendPostRequestWithSign(parameters);
         }
 
         /// <summary>
@@ -56,7 +56,7 @@ namespace BridaLio.API
             parameters.Add("code", code);
             parameters.Add("pwd_type", "plain");
             var helper = new Helper<ResLogin>("/api/dailian/account/login_code", string.Empty);
-            return helper.SendGetRequestWithSign(parameters);
+            return helper.SendPostRequestWithSign(parameters);
         }
 
         /// <summary>
@@ -127,7 +127,7 @@ namespace BridaLio.API
             parameters.Add("new_pwd", newPass);
             parameters.Add("pwd_type", "plain");
             var helper = new Helper<object>("/api/dailian/account/login_pwd", token);
-            return helper.SendGetRequestWithSign(parameters);
+            return helper.SendPostRequestWithSign(parameters);
         }
 
         /// <summary>
@@ -140,7 +140,7 @@ namespace BridaLio.API
             parameters.Add("new_pwd", newPass);
             parameters.Add("pwd_type", "plain");
             var helper = new Helper<object>("/api/dailian/account/pay_pwd", token);
-            return helper.SendGetRequestWithSign(parameters);
+            return helper.SendPostRequestWithSign(parameters);
         }
 
         /// <summary>
@@ -152,7 +152,7 @@ namespace BridaLio.API
             parameters.Add("new_pwd", newPass);
             parameters.Add("pwd_type", "plain");
             var helper = new Helper<object>("/api/dailian/account/set_pay_pwd", token);
-            return helper.SendGetRequestWithSign(parameters);
+            return helper.SendPostRequestWithSign(parameters);
         }
 
         /// <summary>

@@ -44,6 +44,14 @@ namespace BridaLio.API
             return Send(() => _Client.GetAsync(GetUrl() + "?" + ToQuery(AddToken(parameters, false))).Result);
         }
 
+        /// <summary>
+        /// 带签名的 POST：参数在表单正文里，密码不出现在地址中
+        /// </summary>
+        public Base<T> SendPostRequestWithSign(SortedDictionary<string, string> parameters)
+        {
+            return Send(() => _Client.PostAsync(GetUrl(), new FormUrlEncodedContent(AddToken(parameters, true))).Result);
+        }
+
         public Base<T> UploadFile(SortedDictionary<string, string> parameters, Stream stream, string fileName)
         {
             parameters.Add("filename", fileName);

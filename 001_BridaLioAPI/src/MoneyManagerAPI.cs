@@ -117,7 +117,7 @@ namespace BridaLio.API
             parameters.Add("pay_pwd", payPwd);
             parameters.Add("pwd_type", "plain");
             var helper = new Helper<object>("/api/dailian/finance/cash_apply", token);
-            return helper.SendGetRequestWithSign(parameters);
+            return helper.SendPostRequestWithSign(parameters);
         }
     }
 }

@@ -36,7 +36,7 @@ namespace BridaLio.API
             parameters.Add("publish_value", publishValue);
             parameters.Add("pwd_type", "plain");
             var helper = new Helper<ResOrderCreate>("/api/dailian/publisher/create", token);
-            return helper.SendGetRequestWithSign(parameters);
+            return helper.SendPostRequestWithSign(parameters);
         }
 
         /// <summary>
@@ -92,7 +92,7 @@ namespace BridaLio.API
             parameters.Add("publish_value", publishValue);
             parameters.Add("pwd_type", "plain");
             var helper = new Helper<object>("/api/dailian/publisher/edit", token);
-            return helper.SendGetRequestWithSign(parameters);
+            return helper.SendPostRequestWithSign(parameters);
         }
 
         /// <summary>
@@ -205,7 +205,7 @@ namespace BridaLio.API
             parameters.Add("force", force.ToString());
             parameters.Add("pwd_type", "plain");
             var helper = new Helper<string>("/api/dailian/soldier/handle", token);
-            return helper.SendGetRequestWithSign(parameters);
+            return helper.SendPostRequestWithSign(parameters);
         }
 
         /// <summary>
@@ -223,7 +223,7 @@ namespace BridaLio.API
             parameters.Add("pay_pwd", payPwd);
             parameters.Add("pwd_type", "plain");
             var helper = new Helper<object>("/api/dailian/order/revocation", token);
-            return helper.SendGetRequestWithSign(parameters);
+            return helper.SendPostRequestWithSign(parameters);
         }
 
         /// <summary>
@@ -247,7 +247,7 @@ namespace BridaLio.API
             parameters.Add("pay_pwd", payPwd);
             parameters.Add("pwd_type", "plain");
             var helper = new Helper<object>("/api/dailian/order/agree_revocation", token);
-            return helper.SendGetRequestWithSign(parameters);
+            return helper.SendPostRequestWithSign(parameters);
         }
 
         /// <summary>
@@ -312,7 +312,7 @@ namespace BridaLio.API
             parameters.Add("pay_pwd", payPwd);
             parameters.Add("pwd_type", "plain");
             var helper = new Helper<object>("/api/dailian/publisher/over", token);
-            return helper.SendGetRequestWithSign(parameters);
+            return helper.SendPostRequestWithSign(parameters);
         }
 
         /// <summary>
@@ -346,7 +346,7 @@ namespace BridaLio.API
             parameters.Add("money", money);
             parameters.Add("pwd_type", "plain");
             var helper = new Helper<object>("/api/dailian/publisher/add_money", token);
-            return helper.SendGetRequestWithSign(parameters);
+            return helper.SendPostRequestWithSign(parameters);
         }
 
         /// <summary>
@@ -394,7 +394,7 @@ namespace BridaLio.API
             parameters.Add("order_no", orderNo);
             parameters.Add("game_pwd", gamePwd);
             var helper = new Helper<object>("/api/dailian/publisher/change_account", token);
-            return helper.SendGetRequestWithSign(parameters);
+            return helper.SendPostRequestWithSign(parameters);
         }
 
         /// <summary>

@@ -142,7 +142,7 @@ namespace BridaLio.API
             param.Add("remark", remarks);
 
             Helper<object> helper = new Helper<object>("/api/dailian/sub_user/create", token);
-            return helper.SendGetRequestWithSign(param);
+            return helper.SendPostRequestWithSign(param);
         }
 
         /// <summary>
@@ -171,7 +171,7 @@ namespace BridaLio.API
             param.Add("remark", remarks);
 
             Helper<object> helper = new Helper<object>("/api/dailian/sub_user/edit", token);
-            return helper.SendGetRequestWithSign(param);
+            return helper.SendPostRequestWithSign(param);
         }
 
         /// <summary>

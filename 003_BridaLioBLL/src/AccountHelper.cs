@@ -66,9 +66,7 @@ namespace BridaLio.BLL
 
         public static bool IsMe(this string name)
         {
-            // Throws if nickname is null, because Equals is called on it before the account name
-            // is checked.
-            return User.nickname.Equals(name) || User.account_name.Equals(name);
+            return User.nickname != null && User.nickname.Equals(name) || User.account_name.Equals(name);
         }
 
         public static string GetAvator()

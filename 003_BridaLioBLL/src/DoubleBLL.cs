@@ -6,8 +6,8 @@ using System.Collections.Generic;
 namespace BridaLio.BLL
 {
     /// <summary>
-    /// Unlike the other BLL classes, the send and invite methods do not null-check the response, so
-    /// a null result throws NullReferenceException instead of returning a message.
+    /// The send and invite methods return an empty string on success, else the server's message or
+    /// a fixed text, also when no response came.
     /// </summary>
     public class DoubleBLL
     {
@@ -39,9 +39,9 @@ namespace BridaLio.BLL
             var res = DoubleAPI.SubmitInvite(AccountHelper.GetToken(), orderNo, content);
             // An empty string means success; otherwise the server message is returned, or the
             // fixed text when that message is empty.
-            if (res.status != 0)
+            if (res == null || res.status != 0)
             {
-                return StringHelper.GetValue(res.message, "发起邀请失败", true);
+                return StringHelper.GetValue(res?.message, "发起邀请失败", true);
             }
 
             return string.Empty;
@@ -50,10 +50,10 @@ namespace BridaLio.BLL
         public static string CancelInvite(string orderNo)
         {
             var res = DoubleAPI.CancelInvite(AccountHelper.GetToken(), orderNo);
-            if (res.status != 0)
+            if (res == null || res.status != 0)
             {
                 // Uses the same fallback text as SubmitInvite.
-                return StringHelper.GetValue(res.message, "发起邀请失败", true);
+                return StringHelper.GetValue(res?.message, "发起邀请失败", true);
             }
 
             return string.Empty;
@@ -62,9 +62,9 @@ namespace BridaLio.BLL
         public static string ApplyInvite(string myOrderNo, string otherOrderNo, string content)
         {
             var res = DoubleAPI.ApplyInvite(AccountHelper.GetToken(), myOrderNo, otherOrderNo, content);
-            if (res.status != 0)
+            if (res == null || res.status != 0)
             {
-                return StringHelper.GetValue(res.message, "发起邀请失败", true);
+                return StringHelper.GetValue(res?.message, "发起邀请失败", true);
             }
 
             return string.Empty;
@@ -86,9 +86,9 @@ namespace BridaLio.BLL
         public static string SendMsg(long applyID, string content)
         {
             var res = DoubleAPI.SendMsg(AccountHelper.GetToken(), applyID, content);
-            if (res.status != 0)
+            if (res == null || res.status != 0)
             {
-                return StringHelper.GetValue(res.message, "发送消息失败", true);
+                return StringHelper.GetValue(res?.message, "发送消息失败", true);
             }
             return string.Empty;
         }
@@ -99,9 +99,9 @@ namespace BridaLio.BLL
         public static string SendRoleName(long applyID)
         {
             var res = DoubleAPI.SendRoleName(AccountHelper.GetToken(), applyID);
-            if (res.status != 0)
+            if (res == null || res.status != 0)
             {
-                return StringHelper.GetValue(res.message, "发送角色名称失败", true);
+                return StringHelper.GetValue(res?.message, "发送角色名称失败", true);
             }
             return string.Empty;
         }

@@ -75,7 +75,7 @@ namespace BridaLio.Update
                     tobeUpdatedList.AddRange(remoteUpdates.Files);
                 }
             }
-            if (!tobeUpdatedList.Any())
+            if (!tobeUpdatedList.Any() && !tobeDeletedList.Any())
             {
                 return false;
             }
@@ -115,7 +115,7 @@ namespace BridaLio.Update
         private void DelParent(string filePath)
         {
             string parentpath = Directory.GetParent(filePath).FullName;
-            if (Directory.GetDirectories(parentpath).Length == 0 && Directory.GetFiles(parentpath).Length == 0)
+            if (Directory.Exists(parentpath) && Directory.GetDirectories(parentpath).Length == 0 && Directory.GetFiles(parentpath).Length == 0)
             {
                 if (Directory.Exists(parentpath))
                     Directory.Delete(parentpath);

@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Web;
 using Xunit;
 
 namespace BridaLio.Tests.API
@@ -86,6 +87,8 @@ namespace BridaLio.Tests.API
             Assert.Null(OrderBLL.GetOrderMessages("A1", 1, 10));
             Assert.Equal("添加提现账户失败！", BankBLL.CreateCashAccount(new BankAccountInfo()));
             Assert.Equal("提交提现申请失败！", MoneyManagerBLL.CashApply(new CashApplyAdd()));
+            Assert.Equal("发起邀请失败", DoubleBLL.SubmitInvite("A1", "x"));
+            Assert.Equal("发送消息失败", DoubleBLL.SendMsg(1, "x"));
         }
 
         [Fact]
@@ -101,7 +104,12 @@ namespace BridaLio.Tests.API
         {
             _Server.Answer = "{\"status\":3,\"message\":\" 支付密码错误 \"}";
             Assert.Equal("支付密码错误", OrderBLL.AddMoney("A1", 5, "pw"));
-            Assert.Equal("5", _Server.Queries[0]["money"]);
+            // Passwords go in the form body, never in the address.
+            Assert.Null(_Server.Queries[0]["pay_pwd"]);
+            var form = HttpUtility.ParseQueryString(_Server.Bodies[0]);
+            Assert.Equal("5", form["money"]);
+            Assert.Equal("pw", form["pay_pwd"]);
+            Assert.Equal(Helper<object>.Sign(new SortedDictionary<string, string>(form.AllKeys.Where(k => k != "sign").ToDictionary(k => k, k => form[k]))), form["sign"]);
             Assert.Equal("支付密码错误", BankBLL.DeleteCashAccount("9"));
             Assert.Equal("无效的参数", BankBLL.DeleteCashAccount(""));
 
@@ -121,6 +129,10 @@ namespace BridaLio.Tests.API
             var check = MoneyManagerBLL.RechargeCheck("R1", "alipay");
             Assert.Equal(1, check.status);
             Assert.Equal("尚未支付", check.message);
+
+            AccountHelper.User = new ResLogin { account_name = "zs" };
+            Assert.True("zs".IsMe());
+            Assert.False("ls".IsMe());
 
             _Server.Answer = "{\"status\":0,\"change\":\"-5\",\"data\":{\"total\":1,\"lists\":[{\"amount\":5}]}}";
             var money = MoneyManagerBLL.QueryMoneyInfo("", "", 1, 10, "", "");

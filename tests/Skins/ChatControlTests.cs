@@ -58,8 +58,9 @@ namespace BridaLio.Tests.Skins
         [Fact]
         public void SendClearsTheBoxOnlyWhenTheHandlerAcceptsAndButtonsRaiseTheirEvents()
         {
-            var chat = new ChatControl { Dock = DockStyle.Fill };
+            var chat = new ChatControl { Dock = DockStyle.Fill, ShowButtonMore = true };
             var form = Ui.Show(chat);
+            Assert.True(Ui.Field<CcButton>(chat, "btnMore").Visible);
             var box = Ui.Field<TextControl>(chat, "txtMessage");
             var send = Ui.Field<ButtonControl>(chat, "btnSend").Button;
             // Input box, Send and the other button sit left to right.

@@ -14,7 +14,7 @@ namespace BridaLio.Tests.Skins
         [InlineData(MessageBoxButtons.YesNo, ",是,否", DialogResult.No)]
         [InlineData(MessageBoxButtons.YesNoCancel, "是,否,取消", DialogResult.Cancel)]
         [InlineData(MessageBoxButtons.RetryCancel, ",重试,取消", DialogResult.Cancel)]
-        [InlineData(MessageBoxButtons.AbortRetryIgnore, "重试,忽略,取消", DialogResult.Ignore)]
+        [InlineData(MessageBoxButtons.AbortRetryIgnore, "中止,重试,忽略", DialogResult.Ignore)]
         public void EachLayoutShowsItsButtonsAndGivesTheirResults(MessageBoxButtons buttons, string texts, DialogResult closeResult)
         {
             var expected = new[] { "btn1st", "btn2nd", "btn3rd" };
@@ -62,6 +62,7 @@ namespace BridaLio.Tests.Skins
                 case "是": return DialogResult.Yes;
                 case "否": return DialogResult.No;
                 case "重试": return DialogResult.Retry;
+                case "中止": return DialogResult.Abort;
                 default: return DialogResult.Ignore;
             }
         }

@@ -1,6 +1,9 @@
 using BridaLio.Skins.Helpers;
 using BridaLio.Tools;
+using System;
 using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
 using Xunit;
 
 namespace BridaLio.Tests.Skins
@@ -26,6 +29,13 @@ namespace BridaLio.Tests.Skins
             Assert.Equal(new Size(30, 30), bad.Size);
             Assert.Null(ImageHelper.GetPicture(Constants.HOST + "static/missing.png", out error));
             Assert.NotEmpty(error);
+
+            // A failed download is not remembered: once the picture is there, it is read.
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".png");
+            Assert.Null(ImageHelper.GetPicture(new Uri(path).AbsoluteUri, out error));
+            new Bitmap(4, 4).Save(path, ImageFormat.Png);
+            Assert.Equal(4, ImageHelper.GetPicture(new Uri(path).AbsoluteUri, out error).Width);
+            File.Delete(path);
 
             // Each download frees its connection, so a later one is served and not timed out.
             var second = ImageHelper.GetHeadPicture(url.Replace("avatar1", "avatar2"), 30, 30);

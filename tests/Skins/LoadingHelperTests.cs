@@ -13,7 +13,7 @@ namespace BridaLio.Tests.Skins
     public class LoadingHelperTests
     {
         [Fact]
-        public void RunsInlineOrBehindTheLoadingFormAndSwallowsFailures()
+        public void RunsInlineOrBehindTheLoadingFormAndPassesFailuresOn()
         {
             int caller = Thread.CurrentThread.ManagedThreadId;
             Assert.Equal(caller, LoadingHelper.Load(null, () => Thread.CurrentThread.ManagedThreadId, false));
@@ -30,9 +30,10 @@ namespace BridaLio.Tests.Skins
             Assert.True(loadingShown);
             Assert.Empty(Application.OpenForms.OfType<FormLoading>());
 
-            Assert.Null(LoadingHelper.Load<string>(owner, () => { throw new InvalidOperationException("x"); }));
-            LoadingHelper.Load(owner, () => { throw new InvalidOperationException("x"); });
-            LoadingHelper.Load(null, () => { throw new InvalidOperationException("x"); }, false);
+            Assert.Throws<InvalidOperationException>(() => LoadingHelper.Load<string>(owner, () => { throw new InvalidOperationException("x"); }));
+            Assert.Throws<InvalidOperationException>(() => LoadingHelper.Load(owner, () => { throw new InvalidOperationException("x"); }));
+            Assert.Throws<InvalidOperationException>(() => LoadingHelper.Load(null, () => { throw new InvalidOperationException("x"); }, false));
+            Assert.Empty(Application.OpenForms.OfType<FormLoading>());
             owner.Close();
         }
 

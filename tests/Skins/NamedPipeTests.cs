@@ -3,6 +3,7 @@ using System;
 using System.IO;
 using System.IO.Pipes;
 using System.Runtime.InteropServices;
+using System.Threading;
 using System.Threading.Tasks;
 using Xunit;
 
@@ -73,6 +74,29 @@ namespace BridaLio.Tests.Skins
             Assert.Equal(Math.PI, gotDouble);
             Assert.Equal(text, gotText);
             Assert.Equal(point, got);
+        }
+
+        [Fact]
+        public void ValueArrivingInPiecesIsWaitedForAndAClosedPipeEndsTheRead()
+        {
+            byte[] bytes = BitConverter.GetBytes(-7);
+            int got = 0;
+            Exception error = null;
+            Pair(c =>
+            {
+                c.Write(bytes, 0, 2);
+                c.Stream.Flush();
+                Thread.Sleep(300);
+                c.Write(bytes, 2, 2);
+                c.Write(bytes, 0, 2);
+                c.Close();
+            }, s =>
+            {
+                got = s.ReadInt();
+                error = Record.Exception(() => s.ReadInt());
+            });
+            Assert.Equal(-7, got);
+            Assert.IsType<EndOfStreamException>(error);
         }
 
         [Fact]

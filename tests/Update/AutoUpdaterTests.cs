@@ -46,12 +46,22 @@ namespace BridaLio.Tests.Update
         [Fact]
         public void FileNoLongerListedIsDeletedWithItsEmptyFolder()
         {
-            Reset("<File><name>readme.txt</name><uri>readme.txt</uri>" + Time + "</File><File><name>old/gone.txt</name><uri>old/gone.txt</uri>" + Time + "</File>");
+            // lost/x.txt is listed locally, but its folder is already gone.
+            Reset("<File><name>readme.txt</name><uri>readme.txt</uri>" + Time + "</File><File><name>old/gone.txt</name><uri>old/gone.txt</uri>" + Time + "</File><File><name>lost/x.txt</name><uri>lost/x.txt</uri>" + Time + "</File>");
             Directory.CreateDirectory(Path.Combine(Base, "old"));
             File.WriteAllText(Path.Combine(Base, "old", "gone.txt"), "x");
             Assert.True(Run(true, new List<string>()));
             Assert.False(Directory.Exists(Path.Combine(Base, "old")));
             Assert.True(File.Exists(Path.Combine(Base, "data", "notice.txt")));
+            Assert.Equal(Listed, Names());
+        }
+
+        [Fact]
+        public void MissingLocalListIsWrittenAnew()
+        {
+            Reset("");
+            File.Delete(Local);
+            Assert.True(Run(true, new List<string>()));
             Assert.Equal(Listed, Names());
         }
 

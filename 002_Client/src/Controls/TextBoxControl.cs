@@ -33,7 +33,7 @@ namespace Client.Controls
 				Invalidate();
 			}
 		}
-		private Color _BorderColor = System.Drawing.Color.Black;
+		private Color _BorderColor = System.Drawing.Color.FromArgb(167, 166, 170);
 		[Category("外观"), Description("获得或设置控件的边框颜色"), DefaultValue(typeof(System.Drawing.Color), "#A7A6AA")]
 		public Color BorderColor
 		{

@@ -170,11 +170,11 @@ namespace BridaLio.Skins.Controls
         #region 函数
 
         /// <summary>
-        /// The control starts with the More button row and the scroll bar column collapsed.
+        /// The More button row follows ShowButtonMore; the scroll bar column starts collapsed.
         /// </summary>
         private void ChatControl_Load(object sender, EventArgs e)
         {
-            ShowBtnMore(false);
+            ShowBtnMore(_ShowButtonMore);
             ShowScrollBar(false);
         }
 

@@ -268,13 +268,13 @@ namespace BridaLio.Skins.Forms
                     break;
 
                 case MessageBoxButtons.AbortRetryIgnore:
-                    btn1st = StringHelper.GetValue(this._TextFor1st, "重试", true);
-                    this._ResultFor1st = DialogResult.Retry;
-                    btn2nd = StringHelper.GetValue(this._TextFor2nd, "忽略", true);
-                    this._ResultFor2nd = DialogResult.Ignore;
-                    btn3rd = StringHelper.GetValue(this._TextFor3rd, "取消", true);
-                    this._ResultFor3rd = DialogResult.Cancel;
-                    // Closing the window yields Ignore here; no slot returns Abort.
+                    btn1st = StringHelper.GetValue(this._TextFor1st, "中止", true);
+                    this._ResultFor1st = DialogResult.Abort;
+                    btn2nd = StringHelper.GetValue(this._TextFor2nd, "重试", true);
+                    this._ResultFor2nd = DialogResult.Retry;
+                    btn3rd = StringHelper.GetValue(this._TextFor3rd, "忽略", true);
+                    this._ResultFor3rd = DialogResult.Ignore;
+                    // Closing the window yields Ignore, as the third button does.
                     this._ResultForClose = DialogResult.Ignore;
                     break;
 

@@ -51,7 +51,10 @@ namespace BridaLio.Skins.Helpers
                 // With no owner there is no loading form, and the download runs on the calling
                 // thread.
                 var image = LoadingHelper.Load(owner, () => LoadImage(url, out errMsg), owner != null);
-                _OtherImages.AddOrUpdate(key, image, (k, v) => v = image);
+                if (image != null)
+                {
+                    _OtherImages.AddOrUpdate(key, image, (k, v) => v = image);
+                }
                 error = errMsg;
                 return image;
             }

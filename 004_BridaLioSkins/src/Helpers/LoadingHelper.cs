@@ -28,11 +28,10 @@ namespace BridaLio.Skins.Helpers
             }
 
             // ShowDialog blocks until FormLoading sees the task has stopped and closes. By then
-            // task.Result no longer waits, and it cannot rethrow because RunMethod swallows every
-            // exception.
+            // the result no longer waits, and a failure of the method is rethrown here.
             var task = Task.Run(() => RunMethod(method));
             ShowLoading(owner, task);
-            return task.Result;
+            return task.GetAwaiter().GetResult();
         }
 
         /// <summary>
@@ -51,18 +50,20 @@ namespace BridaLio.Skins.Helpers
 
             var task = Task.Run(() => { RunMethod(method); });
             ShowLoading(owner, task);
+            task.GetAwaiter().GetResult();
         }
 
         private static void ShowLoading(Form owner, Task task)
         {
-            var loadForm = new FormLoading(owner, task);
-            loadForm.ShowDialog(owner);
+            using (var loadForm = new FormLoading(owner, task))
+            {
+                loadForm.ShowDialog(owner);
+            }
         }
 
         /// <summary>
-        /// Every exception is swallowed and default(T) returned. Only the login-conflict exception
-        /// shows a warning and restarts. It is matched by message text, so this holds only while
-        /// that exception keeps its default message.
+        /// The login-conflict exception shows a warning, restarts and gives default(T); any other
+        /// exception reaches the caller.
         /// </summary>
         private static T RunMethod<T>(AnyMethodWithResult<T> method)
         {
@@ -70,13 +71,10 @@ namespace BridaLio.Skins.Helpers
             {
                 return method();
             }
-            catch (Exception ex)
+            catch (LoginException)
             {
-                if (ex.Message == "引发类型为“BridaLio.Tools.LoginException”的异常。")
-                {
-                    MsgBoxHelper.ShowWarning("该账号已在其他客户端登陆，请重新登陆，如并非您本人操作请及时修改密码。");
-                    Application.Restart();
-                }
+                MsgBoxHelper.ShowWarning("该账号已在其他客户端登陆，请重新登陆，如并非您本人操作请及时修改密码。");
+                Application.Restart();
                 return default(T);
             }
         }
@@ -90,13 +88,10 @@ namespace BridaLio.Skins.Helpers
             {
                 method();
             }
-            catch (Exception ex)
+            catch (LoginException)
             {
-                if (ex.Message == "引发类型为“BridaLio.Tools.LoginException”的异常。")
-                {
-                    MsgBoxHelper.ShowWarning("该账号已在其他客户端登陆，请重新登陆，如并非您本人操作请及时修改密码。");
-                    Application.Restart();
-                }
+                MsgBoxHelper.ShowWarning("该账号已在其他客户端登陆，请重新登陆，如并非您本人操作请及时修改密码。");
+                Application.Restart();
             }
         }
         #endregion

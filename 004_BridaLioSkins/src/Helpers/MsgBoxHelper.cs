@@ -85,15 +85,17 @@ namespace BridaLio.Skins.Helpers
             // Overwritten on both paths below. None would be returned only if neither branch ran.
             DialogResult result = DialogResult.None;
 
-            var msgForm = new FormMsgBox(message, caption, buttons, icon);
-            // Without an owner, ShowDialog uses the currently active window as owner.
-            if (owner != null)
+            using (var msgForm = new FormMsgBox(message, caption, buttons, icon))
             {
-                result = msgForm.ShowDialog(owner);
-            }
-            else
-            {
-                result = msgForm.ShowDialog();
+                // Without an owner, ShowDialog uses the currently active window as owner.
+                if (owner != null)
+                {
+                    result = msgForm.ShowDialog(owner);
+                }
+                else
+                {
+                    result = msgForm.ShowDialog();
+                }
             }
 
             return result;

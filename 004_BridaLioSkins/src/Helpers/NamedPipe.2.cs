@@ -88,11 +88,10 @@ namespace BridaLio.Skins.Helpers
             // T must be marshalable; its unmanaged size, not its managed layout, sets how many
             // bytes are taken from the pipe.
             int _size = Marshal.SizeOf(typeof(T));
-            byte[] buffer = new byte[_size];
+            byte[] buffer = ReadBytes(_size);
             IntPtr pt = Marshal.AllocHGlobal(_size);
             try
             {
-                this.Read(buffer, 0, _size);
                 // Bytes are staged in unmanaged memory because PtrToStructure reads from a
                 // pointer, not from a byte array.
                 Marshal.Copy(buffer, 0, pt, _size);
@@ -114,8 +113,7 @@ namespace BridaLio.Skins.Helpers
         public int ReadInt()
         {
             int nRet = 0;
-            byte[] nResult = new byte[4];
-            this.Read(nResult, 0, 4);
+            byte[] nResult = ReadBytes(4);
             // BitConverter uses machine byte order, matching WriteInt only when both ends share
             // that order.
             nRet = BitConverter.ToInt32(nResult, 0);
@@ -129,8 +127,7 @@ namespace BridaLio.Skins.Helpers
         public long ReadLong()
         {
             long nRet = 0;
-            byte[] nResult = new byte[8];
-            this.Read(nResult, 0, 8);
+            byte[] nResult = ReadBytes(8);
             nRet = BitConverter.ToInt64(nResult, 0);
             return nRet;
         }
@@ -142,8 +139,7 @@ namespace BridaLio.Skins.Helpers
         public Single ReadFloat()
         {
             Single dRet;
-            byte[] nResult = new byte[4];
-            this.Read(nResult, 0, 4);
+            byte[] nResult = ReadBytes(4);
             dRet = BitConverter.ToSingle(nResult, 0);
             return dRet;
         }
@@ -155,8 +151,7 @@ namespace BridaLio.Skins.Helpers
         public double ReadDouble()
         {
             double dRet;
-            byte[] nResult = new byte[8];
-            this.Read(nResult, 0, 8);
+            byte[] nResult = ReadBytes(8);
             dRet = BitConverter.ToDouble(nResult, 0);
             return dRet;
         }

@@ -34,12 +34,11 @@ namespace BridaLio.Skins.Helpers
             // The byte count is the marshalled size of T, not its managed size, so both ends must
             // use the same struct layout.
             int proSize = Marshal.SizeOf(typeof(T));
-            byte[] buffer = new byte[proSize];
+            byte[] buffer = this.ReadBytes(proSize);
             IntPtr ptr = Marshal.AllocHGlobal(proSize);
 
             try
             {
-                this.Read(buffer, 0, proSize);
                 Marshal.Copy(buffer, 0, ptr, proSize);
                 data = (T)Marshal.PtrToStructure(ptr, typeof(T));
             }
@@ -53,32 +52,28 @@ namespace BridaLio.Skins.Helpers
         // 读整形数据
         public int ReadInt()
         {
-            byte[] buffer = new byte[4];
-            this.Read(buffer, 0, 4);
+            byte[] buffer = this.ReadBytes(4);
             return BitConverter.ToInt32(buffer, 0);
         }
 
         // 读长整型数据
         public long ReadLong()
         {
-            byte[] buffer = new byte[8];
-            this.Read(buffer, 0, 8);
+            byte[] buffer = this.ReadBytes(8);
             return BitConverter.ToInt64(buffer, 0);
         }
 
         // 读单精度浮点型
         public float ReadFloat()
         {
-            byte[] buffer = new byte[4];
-            this.Read(buffer, 0, 4);
+            byte[] buffer = this.ReadBytes(4);
             return BitConverter.ToSingle(buffer, 0);
         }
 
         // 读双精度浮点型
         public double ReadDouble()
         {
-            byte[] buffer = new byte[8];
-            this.Read(buffer, 0, 8);
+            byte[] buffer = this.ReadBytes(8);
             return BitConverter.ToDouble(buffer, 0);
         }
 

@@ -248,7 +248,8 @@ namespace BridaLio.Skins.Helpers
         {
             PanelContext panel = null;
 
-            _TabPanels.TryGetValue(tab, out panel);
+            if (tab != null)
+                _TabPanels.TryGetValue(tab, out panel);
 
             // A null Type is a link without a panel, so nothing is created.
             if (panel == null || null == panel.Type)

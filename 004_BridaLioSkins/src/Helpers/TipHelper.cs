@@ -16,7 +16,7 @@ namespace BridaLio.Skins.Helpers
         public static void ShowTips(Control control, string context)
         {
             // ShowAlways shows the tip even while the form is inactive, and each call creates a
-            // new ToolTip instance.
+            // new ToolTip instance, released with the control.
             var tip = new ToolTip()
             {
                 ShowAlways = true,
@@ -25,6 +25,7 @@ namespace BridaLio.Skins.Helpers
                 ForeColor = Color.White
             };
             tip.SetToolTip(control, context);
+            control.Disposed += (s, e) => tip.Dispose();
         }
     }
 }

@@ -72,7 +72,15 @@ namespace BridaLio.Update.Helpers
 
                     string filePath = GetConfigFile();
                     XmlDocument xmlOld = new XmlDocument();
-                    xmlOld.Load(filePath);
+                    try
+                    {
+                        xmlOld.Load(filePath);
+                    }
+                    catch (Exception ex) when (ex is IOException || ex is XmlException)
+                    {
+                        // 本地列表缺失或损坏时从空列表开始
+                        xmlOld.LoadXml("<UpdateFiles />");
+                    }
                     XmlNode xmlY = xmlOld.SelectSingleNode("UpdateFiles");
 
                     foreach (XmlElement xeX in xmlX.ChildNodes)//遍历X的一级子节点

@@ -130,12 +130,13 @@ namespace ApiServer
         }
 
         /// <summary>
-        /// 读出查询串与 multipart 表单的字段，以及上传的文件
+        /// 读出查询串、urlencoded 与 multipart 表单的字段，以及上传的文件
         /// </summary>
         private static Req Read(HttpListenerRequest request)
         {
             var r = new Req { Ip = request.RemoteEndPoint.Address.ToString() };
-            foreach (var pair in request.Url.Query.TrimStart('?').Split(new[] { '&' }, StringSplitOptions.RemoveEmptyEntries))
+            string form = (request.ContentType ?? "").StartsWith("application/x-www-form-urlencoded") ? new StreamReader(request.InputStream).ReadToEnd() : "";
+            foreach (var pair in (request.Url.Query.TrimStart('?') + "&" + form).Split(new[] { '&' }, StringSplitOptions.RemoveEmptyEntries))
             {
                 int i = pair.IndexOf('=');
                 r.P[WebUtility.UrlDecode(i < 0 ? pair : pair.Substring(0, i))] = i < 0 ? "" : WebUtility.UrlDecode(pair.Substring(i + 1));

@@ -55,7 +55,7 @@ namespace BridaLio.Ctrls
         }
         /// <summary>
         /// Acts only in mode 1, so calls during a countdown are ignored. Each accepted call creates
-        /// and starts a new one-second timer.
+        /// and starts a new one-second timer in place of the previous one.
         /// </summary>
         public void SendSMSDone() 
         {
@@ -67,6 +67,7 @@ namespace BridaLio.Ctrls
                 this.Enabled = false;
 
                 //倒计时
+                tmrGo?.Dispose();
                 tmrGo = new System.Windows.Forms.Timer();
                 tmrGo.Interval = 1000;//间隔：毫秒
                 tmrGo.Enabled = true;//是否启用
@@ -85,7 +86,7 @@ namespace BridaLio.Ctrls
                 Restore();
                 MODE = 1;
                 CUR_SEC = TOTAL_SEC;
-                // Only stops the timer. The next SendSMSDone creates a new one.
+                // Only stops the timer. The next SendSMSDone disposes it and creates a new one.
                 tmrGo.Enabled = false;
                 this.Text = SEND_WORD;
             }
@@ -108,6 +109,15 @@ namespace BridaLio.Ctrls
         {
             // 获得变化之前的颜色
             this.BackColor = BEFORE_COLOR;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                tmrGo?.Dispose();
+            }
+            base.Dispose(disposing);
         }
 
     }
