@@ -87,12 +87,12 @@ namespace BridaLio.Update.Helpers
                     {
                         if (tag == "upd_add")
                         {
-                            int m = 0;
+                            bool found = false;
                             foreach (XmlElement xeY in xmlY.ChildNodes)//遍历y的一级子节点
                             {
                                 if (xeY["name"].InnerText.Equals(xeX["name"].InnerText))//y的文件名等于X的文件名
                                 {
-                                    m = 1;
+                                    found = true;
                                     xeY.RemoveAll();//Y节点的儿子节点值置空
                                     for (int i = xeX.ChildNodes.Count, n = 0; n < i; n++)//将X节点的儿子节点逐个赋值给Y节点
                                     {
@@ -100,7 +100,7 @@ namespace BridaLio.Update.Helpers
                                     }
                                 }
                             }
-                            if (m == 0)
+                            if (!found)
                             {
                                 xmlY.AppendChild(xmlOld.ImportNode(xeX, true));
                             }
