@@ -74,7 +74,7 @@ namespace BridaLio.BLL
             return User.head_pic;
         }
 
-        public static ResLogin truename_status()
+        public static ResLogin GetUser()
         {
             return User;
         }
