@@ -417,17 +417,16 @@ namespace BridaLio.Skins.Controls
                 }
             }
             // 调整消息列表容器的高度。
-            int notValid = height;
             // The scroll metrics and list height are only recalculated when the stacked height
             // differs from the current list height.
-            if (notValid != pnlList.Height)
+            if (height != pnlList.Height)
             {
                 // percentage is content height over visible height. With 648 over 324 it is 2, so
                 // with Maximum 100 the thumb length is 50 and SmallChange is 25.
-                double percentage = notValid * 1.0 / pnlContainer.Height;
+                double percentage = height * 1.0 / pnlContainer.Height;
                 sbScroll.MiddleButtonLengthPercentage = (int)Math.Ceiling(sbScroll.Maximum / percentage);
                 sbScroll.SmallChange = (int)Math.Ceiling((sbScroll.Maximum / percentage) / 2);
-                pnlList.Height = notValid;
+                pnlList.Height = height;
             }
         }
 
