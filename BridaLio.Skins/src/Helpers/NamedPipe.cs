@@ -33,20 +33,20 @@ namespace BridaLio.Skins.Helpers
         {
             // The byte count is the marshalled size of T, not its managed size, so both ends must
             // use the same struct layout.
-            int proSize = Marshal.SizeOf(typeof(T));
-            byte[] buffer = this.ReadBytes(proSize);
-            IntPtr ptr = Marshal.AllocHGlobal(proSize);
+            int size = Marshal.SizeOf(typeof(T));
+            byte[] buffer = this.ReadBytes(size);
+            IntPtr ptr = Marshal.AllocHGlobal(size);
 
             try
             {
-                Marshal.Copy(buffer, 0, ptr, proSize);
+                Marshal.Copy(buffer, 0, ptr, size);
                 data = (T)Marshal.PtrToStructure(ptr, typeof(T));
             }
             finally
             {
                 Marshal.FreeHGlobal(ptr);
             }
-            return proSize;
+            return size;
         }
 
         // 读整形数据
