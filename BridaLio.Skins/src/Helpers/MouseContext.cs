@@ -23,7 +23,7 @@ namespace BridaLio.Skins.Helpers
         {
             Timer = new Timer();
             Timer.Interval = 300;
-            Timer.Tick += (s, e1) => { Timer.Stop(); ClickTimes = 0; };
+            Timer.Tick += (s, e) => { Timer.Stop(); ClickTimes = 0; };
         }
 
         public void SetPoint(int x, int y)
