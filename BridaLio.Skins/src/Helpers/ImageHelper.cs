@@ -53,7 +53,7 @@ namespace BridaLio.Skins.Helpers
                 var image = LoadingHelper.Load(owner, () => LoadImage(url, out errMsg), owner != null);
                 if (image != null)
                 {
-                    _OtherImages.AddOrUpdate(key, image, (k, v) => v = image);
+                    _OtherImages.AddOrUpdate(key, image, (k, v) => image);
                 }
                 error = errMsg;
                 return image;
@@ -96,7 +96,7 @@ namespace BridaLio.Skins.Helpers
                     // the decoder returned. A null download throws here and ends in the error
                     // image.
                     bmp = new Bitmap(image);
-                    _HeadPictures.AddOrUpdate(key, bmp, (k, v) => v = bmp);
+                    _HeadPictures.AddOrUpdate(key, bmp, (k, v) => bmp);
                 }
 
                 if (bmp == null)
