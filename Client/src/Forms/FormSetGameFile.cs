@@ -52,7 +52,7 @@ namespace Client.Forms
 
                 if (!isSuccess)
                 {
-                    MsgBoxHelper.ShowMessage("未发现英雄联盟游戏，请手动选择游戏路径。", (IWin32Window)null);
+                    MsgBoxHelper.ShowMessage("未发现英雄联盟游戏，请手动选择游戏路径。", null);
                 }
             }
             finally
@@ -122,7 +122,7 @@ namespace Client.Forms
 
                 if (!isSuccess)
                 {
-                    MsgBoxHelper.ShowMessage("未发现TGP，请手动选择游戏路径。", (IWin32Window)null);
+                    MsgBoxHelper.ShowMessage("未发现TGP，请手动选择游戏路径。", null);
                 }
             }
             finally
@@ -174,7 +174,7 @@ namespace Client.Forms
 
                 AppHelper.WriteAppSettings(settings);
 
-                MsgBoxHelper.ShowMessage("保存游戏路径成功", (IWin32Window)null);
+                MsgBoxHelper.ShowMessage("保存游戏路径成功", null);
 
                 // The dialog closes only after the write succeeds; on an exception the user's
                 // input stays for another try.
@@ -182,7 +182,7 @@ namespace Client.Forms
             }
             catch (Exception ex)
             {
-                MsgBoxHelper.ShowError(ex.Message, (IWin32Window)null);
+                MsgBoxHelper.ShowError(ex.Message, null);
             }
         }
 
