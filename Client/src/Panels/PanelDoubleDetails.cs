@@ -180,7 +180,7 @@ namespace Client.Panels
             // Messages from the current user get the same right alignment and colour as ones sent
             // from this screen.
             bool d = msg.Nickname.IsMe();
-            ChatMessage ret = new ChatMessage()
+            return new ChatMessage()
             {
                 IsSystem = false,
                 Avator = msg.Head_pic,
@@ -191,7 +191,6 @@ namespace Client.Panels
                 BackColor = d ? ColorTranslator.FromHtml("#A3ABD2") : Color.White,
                 ContentColor = d ? Color.White : ColorTranslator.FromHtml("#566184"),
             };
-            return ret;
         }
     }
 }

@@ -177,7 +177,7 @@ namespace Client.Panels {
 
             bool isMe = AccountHelper.IsMe(orderMsg.Account_name);
 
-            var chatMsg = new ChatMessage() {
+            return new ChatMessage() {
                 IsSystem = false,
                 Avator = orderMsg.Head_pic,
                 Name = orderMsg.Account_name,
@@ -188,8 +188,6 @@ namespace Client.Panels {
                 ContentColor = isMe ? Color.White : ColorTranslator.FromHtml("#566184"),
                 ContentFont = new Font("微软雅黑", 9F)
             };
-
-            return chatMsg;
         }
 
         /// <summary>

@@ -48,8 +48,7 @@ namespace BridaLio.Ctrls
             } 
             else 
             {
-                String BtnCancel_Word = CUR_SEC + "秒后重新发送";
-                this.Text = BtnCancel_Word;
+                this.Text = CUR_SEC + "秒后重新发送";
             }
             
         }
@@ -100,8 +99,7 @@ namespace BridaLio.Ctrls
         {
             //先保存它原本的颜色，以便之后恢复
             BEFORE_COLOR = this.BackColor;         
-            string Btn_Word = CUR_SEC + "秒后重新发送";
-            this.Text = Btn_Word;
+            this.Text = CUR_SEC + "秒后重新发送";
             //让他变化颜色
             this.BackColor= Color.White;
         }
