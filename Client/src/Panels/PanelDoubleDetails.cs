@@ -179,7 +179,7 @@ namespace Client.Panels
 
             // Messages from the current user get the same right alignment and colour as ones sent
             // from this screen.
-            bool d = msg.Nickname.IsMe();
+            bool isMe = msg.Nickname.IsMe();
             return new ChatMessage()
             {
                 IsSystem = false,
@@ -187,9 +187,9 @@ namespace Client.Panels
                 Name = msg.Nickname,
                 Content = msg.Content,
                 Time = msg.Created_at.ToDateTime(null),
-                Alignment = d ? HorizontalAlignment.Right : HorizontalAlignment.Left,
-                BackColor = d ? ColorTranslator.FromHtml("#A3ABD2") : Color.White,
-                ContentColor = d ? Color.White : ColorTranslator.FromHtml("#566184"),
+                Alignment = isMe ? HorizontalAlignment.Right : HorizontalAlignment.Left,
+                BackColor = isMe ? ColorTranslator.FromHtml("#A3ABD2") : Color.White,
+                ContentColor = isMe ? Color.White : ColorTranslator.FromHtml("#566184"),
             };
         }
     }
