@@ -66,7 +66,7 @@ namespace BridaLio.Tests.Client
             form.Show();
             Dialogs.Pump();
             var panel = form.panelMiddle.Controls.OfType<PanelDoubleDetails>().Single();
-            var applies = Ui.Field<PanelApplyList>(panel, "_Panels");
+            var applies = Ui.Field<PanelApplyList>(panel, "_ApplyList");
             var list = Ui.Field<ListBox>(applies, "lstApply");
             var chat = Ui.Field<ChatControl>(panel, "chat");
             Assert.Equal(new[] { "王五：我玩打野，晚上八点后在线", "张三：中单法师，随时可以" }, list.Items.Cast<object>().Select(list.GetItemText));

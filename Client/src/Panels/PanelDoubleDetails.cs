@@ -13,7 +13,7 @@ namespace Client.Panels
 {
     public partial class PanelDoubleDetails : Form
     {
-        PanelApplyList _Panels = null;
+        PanelApplyList _ApplyList = null;
         public PanelDoubleDetails()
         {
             InitializeComponent();
@@ -23,11 +23,11 @@ namespace Client.Panels
         {
             // TopLevel must be false before the form is added to pnlApplyList, because WinForms
             // rejects adding a top-level control as a child.
-            _Panels = new PanelApplyList() { TopLevel = false };
-            _Panels.LoadMessageHandler += new LoadDoubleMessageHandler(LoadMessages);
-            _Panels.ClearMessageHandler += new ClearDoubleMessageHandler(ClearMessages);
-            _Panels.Show();
-            this.pnlApplyList.Controls.Add(_Panels);
+            _ApplyList = new PanelApplyList() { TopLevel = false };
+            _ApplyList.LoadMessageHandler += new LoadDoubleMessageHandler(LoadMessages);
+            _ApplyList.ClearMessageHandler += new ClearDoubleMessageHandler(ClearMessages);
+            _ApplyList.Show();
+            this.pnlApplyList.Controls.Add(_ApplyList);
             // Input stays disabled until a request is picked; ClearMessages disables it again.
             EnableControls(false);
         }
@@ -39,7 +39,7 @@ namespace Client.Panels
             {
                 // SetList decides whether the list and chat or the hint label show. When Instance
                 // is null, the designer visibility is left as it is.
-                var has = _Panels.SetList(FormDoublePlay.Instance.DoubleDetails);
+                var has = _ApplyList.SetList(FormDoublePlay.Instance.DoubleDetails);
                 if (has)
                 {
                     this.pnlApplyList.Visible = true;
@@ -62,7 +62,7 @@ namespace Client.Panels
                 return false;
             }
 
-            int applyId = _Panels.GetCurrentApplyID();
+            int applyId = _ApplyList.GetCurrentApplyID();
             // A non-positive id counts as no request selected, so nothing is sent.
             if (applyId <= 0)
             {
@@ -96,7 +96,7 @@ namespace Client.Panels
 
         private void SendRole()
         {
-            int applyId = _Panels.GetCurrentApplyID();
+            int applyId = _ApplyList.GetCurrentApplyID();
             if (applyId <= 0)
             {
                 return;
@@ -134,7 +134,7 @@ namespace Client.Panels
                 // history is loaded.
                 EnableControls(true);
 
-                int applyId = _Panels.GetCurrentApplyID();
+                int applyId = _ApplyList.GetCurrentApplyID();
                 if (applyId <= 0)
                 {
                     return;
