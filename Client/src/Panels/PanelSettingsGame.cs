@@ -42,9 +42,9 @@ namespace Client.Panels {
                     // Only a key with no subkeys and at least one value is read; anything else
                     // counts as not found and shows the manual-selection prompt.
                     if (localKey.SubKeyCount <= 0 && localKey.ValueCount > 0) {
-                        object version = localKey.GetValue("QQlogin");
-                        if (version != null) {
-                            txtLOLPath.Text = version.ToString();
+                        object regValue = localKey.GetValue("QQlogin");
+                        if (regValue != null) {
+                            txtLOLPath.Text = regValue.ToString();
                            hasLocal = true;
                         }
                     }
@@ -88,9 +88,9 @@ namespace Client.Panels {
                 if (classesKey != null) {
                     if (classesKey.SubKeyCount <= 0 && classesKey.ValueCount > 0) {
                         // An empty name reads the key's default value.
-                        object version = classesKey.GetValue("");
-                        if (version != null) {
-                          txtTGPPath.Text = version.ToString();
+                        object regValue = classesKey.GetValue("");
+                        if (regValue != null) {
+                          txtTGPPath.Text = regValue.ToString();
                             hasKey = true;
                         }
                     }
