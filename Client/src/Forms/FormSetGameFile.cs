@@ -95,21 +95,21 @@ namespace Client.Forms
 
         private void BtnAutoSearchTGP_Click(object sender, EventArgs e)
         {
-            RegistryKey regHKCU = null;
+            RegistryKey regHKCR = null;
 
             try
             {
                 bool isSuccess = false;
 
-                regHKCU = Registry.ClassesRoot.OpenSubKey(@"wegame\DefaultIcon");
+                regHKCR = Registry.ClassesRoot.OpenSubKey(@"wegame\DefaultIcon");
 
-                if (regHKCU != null)
+                if (regHKCR != null)
                 {
-                    if (regHKCU.SubKeyCount <= 0 && regHKCU.ValueCount > 0)
+                    if (regHKCR.SubKeyCount <= 0 && regHKCR.ValueCount > 0)
                     {
                         // An empty name reads the key's default value, which is copied into the
                         // text box as is.
-                        object regValue = regHKCU.GetValue("");
+                        object regValue = regHKCR.GetValue("");
 
                         if (regValue != null)
                         {
@@ -127,9 +127,9 @@ namespace Client.Forms
             }
             finally
             {
-                if (regHKCU != null)
+                if (regHKCR != null)
                 {
-                    regHKCU.Close();
+                    regHKCR.Close();
                 }
             }
         }
