@@ -177,7 +177,7 @@ namespace BridaLio.Skins.Forms
             this.SetTitle(this.Caption);
             // Line breaks are removed because the width-based line count assumes one unbroken
             // line; the text box shows the message without them too.
-            string msg = message.Trim().Replace("\r", string.Empty).Replace("\r", string.Empty).Replace("\n", string.Empty);
+            string msg = message.Trim().Replace("\r", string.Empty).Replace("\n", string.Empty);
             this.lblHelper.Text = msg;
             this.txtContent.Text = msg;
             ShowButtons();
