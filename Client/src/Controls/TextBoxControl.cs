@@ -128,13 +128,13 @@ namespace Client.Controls
 					{
 						if (this.Focused)
 						{
-							borderPen.Color = _HotColor; ;
+							borderPen.Color = _HotColor;
 						}
 						else
 						{
 							if (_IsMouseOver)
 							{
-								borderPen.Color = _HotColor; ;
+								borderPen.Color = _HotColor;
 							}
 							else
 							{
