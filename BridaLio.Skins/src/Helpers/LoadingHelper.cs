@@ -55,10 +55,8 @@ namespace BridaLio.Skins.Helpers
 
         private static void ShowLoading(Form owner, Task task)
         {
-            using (var loadForm = new FormLoading(owner, task))
-            {
-                loadForm.ShowDialog(owner);
-            }
+            var loadForm = new FormLoading(owner, task);
+            loadForm.ShowDialog(owner);
         }
 
         /// <summary>
