@@ -85,17 +85,15 @@ namespace BridaLio.Skins.Helpers
             // Overwritten on both paths below. None would be returned only if neither branch ran.
             DialogResult result = DialogResult.None;
 
-            using (var msgForm = new FormMsgBox(message, caption, buttons, icon))
+            var msgForm = new FormMsgBox(message, caption, buttons, icon);
+            // Without an owner, ShowDialog uses the currently active window as owner.
+            if (owner != null)
             {
-                // Without an owner, ShowDialog uses the currently active window as owner.
-                if (owner != null)
-                {
-                    result = msgForm.ShowDialog(owner);
-                }
-                else
-                {
-                    result = msgForm.ShowDialog();
-                }
+                result = msgForm.ShowDialog(owner);
+            }
+            else
+            {
+                result = msgForm.ShowDialog();
             }
 
             return result;
